@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using UnityEngine;
 
 Screen.width = args.Length > 1 ? int.Parse(args[0]) : 1024;

@@ -85,7 +85,6 @@ public class MainMenu : MonoBehaviour {
 
 
 	void Start () {
-		sound = true;
 
 		AdsControl.Instance.ga.LogScreen("Main Menu");
 	}

@@ -1,7 +1,5 @@
 // Stand-ins for the AdMob, Heyzap and Chartboost SDKs and the Google Analytics plug-in: each writes what it is asked to do.
 // The networks named in the NOFILL environment variable (admob, heyzap) have no ad to serve.
-using System;
-
 namespace GoogleMobileAds.Api {
 	public class AdRequest { public class Builder { public AdRequest Build() => new(); } }
 

@@ -1,7 +1,4 @@
 // Stand-in for the Unity engine: the members the scripts call, and what the example needs to run frames as Unity does.
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine {
@@ -57,10 +54,7 @@ namespace UnityEngine {
 		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s) => new() { scale = s };
 	}
 
-	public struct Rect {
-		public float x, y, width, height;
-		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-	}
+	public record struct Rect(float x, float y, float width, float height);
 
 	public static class GUI {
 		public static Matrix4x4 matrix = new() { scale = new() { x = 1, y = 1, z = 1 } };
