@@ -101,7 +101,7 @@ public class MainMenu : MonoBehaviour {
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
 				
 		// Background BackGround
-		GUI.DrawTexture(new Rect(0,0, originalWid, originalHeig), (Texture)this.BGtexture);			
+		GUI.DrawTexture(new Rect(0,0, originalWid, originalHeig), this.BGtexture);			
 		
 			
 		
