@@ -134,7 +134,7 @@ public class MainMenu : MonoBehaviour {
 		
 		if(sound==true)
 		{
-			if(GUI.Button(new Rect(128 , (1536-326) , 216 , 216) , "" , SoundBtnstyle ))
+			if(GUI.Button(new Rect(128 , (originalHeig-326) , 216 , 216) , "" , SoundBtnstyle ))
 			{
 				// The click plays before muting, so it is still heard.
 				if(sound==true){
@@ -148,7 +148,7 @@ public class MainMenu : MonoBehaviour {
 		}
 		else
 		{
-			if(GUI.Button(new Rect(128 , (1536-326) , 216, 216) , "" , SoundBtnstyle2))
+			if(GUI.Button(new Rect(128 , (originalHeig-326) , 216, 216) , "" , SoundBtnstyle2))
 			{
 				// This is set before the check so the click plays on unmute.
 				sound =true;
